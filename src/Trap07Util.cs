@@ -1,0 +1,43 @@
+using UnityEngine;
+
+/// <summary>
+/// One pooled trap per position, placed in a fixed layout.
+/// </summary>
+public class Trap07Util : MonoBehaviour
+{
+    public Transform[] positions;
+
+    private GameObject[] traps;
+    private int len = 0;
+
+    private void Awake()
+    {
+        len = positions.Length;
+        traps = new GameObject[positions.Length];
+    }
+    public void Init(string _tag)
+    {
+        for (int i = 0; i < len; i++)
+        {
+            // Each Init overwrites its slots, so it has to follow a Recycle.
+            traps[i] = ObjectPool.self.getObject(_tag);
+            traps[i].transform.position = positions[i].position;
+            traps[i].transform.rotation = positions[i].rotation;
+            traps[i].SetActive(true);
+        }
+    }
+    /// <summary>
+    /// Returns every slot that is still filled and clears it.
+    /// </summary>
+    public void Recycle()
+    {
+        for (int i = 0; i < len; i++)
+        {
+            if (traps[i] != null)
+            {
+                ObjectPool.self.addObject(traps[i]);
+                traps[i] = null;
+            }
+        }
+    }
+}
