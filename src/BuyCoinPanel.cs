@@ -84,6 +84,7 @@ public class BuyCoinPanel : MonoBehaviour
             {
                 // buyIdx is read when the callback runs, not when the purchase started.
                 PersistValues.self.CryStal += buyResults[buyIdx];
+                CrystalEarned.self.ShowDialog(buyResults[buyIdx]);
             }
             else
             {

@@ -31,7 +31,7 @@ public class StubTrigger : MonoBehaviour
         startTime += Time.deltaTime*5;
 
         // The time factor goes past 1 after 0.2 seconds, and Lerp clamps it there.
-        tr.localPosition = Vector3.Lerp(tr.position, targetPos, startTime);
+        tr.localPosition = Vector3.Lerp(tr.localPosition, targetPos, startTime);
     }
     private void OnTriggerEnter()
     {
