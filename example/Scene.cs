@@ -363,13 +363,12 @@ public static class Scene
 		earned.fromScale = daily.fromScale;
 		earned.toScale = daily.toScale;
 
+		Add<BetaPanel>("UI/Beta");
+		Button("UI/Beta/Start", "UI/Beta", "ClickStart");
 		Add<GameExit>("UI/GameExit");
 		Label("UI/GameExit/Text", "Quit the game?");
 		Button("UI/GameExit/Cancel", "UI/GameExit", "Cancel");
 		Button("UI/GameExit/Confirm", "UI/GameExit", "Confirm");
-
-		Add<BetaPanel>("UI/Beta");
-		Button("UI/Beta/Start", "UI/Beta", "ClickStart");
 	}
 
 	/// <summary>
