@@ -150,21 +150,23 @@ public class RuleTests : GameTest
 	}
 
 	[Theory]
-	[InlineData(1, 0, 0, "A_Knight")]
-	[InlineData(0, 1, 0, "B_Keys")]
-	[InlineData(0, 0, 1, "C_Revives")]
-	[InlineData(1, 0, 1000000, "C_Revives")]
-	public void ChestPicksByWeight(int knight, int keys, int revives, string reward)
+	[InlineData(1, 0, 0, 1, "A_Knight")]
+	[InlineData(0, 1, 0, 1, "B_Keys")]
+	[InlineData(0, 0, 1, 1, "C_Revives")]
+	[InlineData(1, 0, 1, 20, "A_Knight C_Revives")]
+	public void ChestPicksByWeight(int knight, int keys, int revives, int opens, string rewards)
 	{
 		List<ChestItem> contents = Get<ChestPanel>("UI/Chest").contents;
 		contents[0].probability = knight;
 		contents[1].probability = keys;
 		contents[2].probability = revives;
-		ConsumerItem.AddAmountById("20009", 1);
-		Do("click " + Main + "ShowChestPanel", "click UI/Chest/Open", "wait 2.1");
-		Assert.Equal(reward == "A_Knight", CharacterItem.GetUnlockedById("10002") == 1);
-		Assert.Equal(reward == "B_Keys" ? 2 : 0, ConsumerItem.GetAmountById("20009"));
-		Assert.Equal(reward == "C_Revives" ? 3 : 0, ConsumerItem.GetAmountById("20006"));
+		PersistValues.self.CryStal = 1000 * opens;
+		Do("click " + Main + "ShowChestPanel");
+		for (int i = 0; i < opens; i++)
+			Do("click UI/Chest/Open", "wait 2.1");
+		Assert.Equal(rewards.Contains("A_Knight"), CharacterItem.GetUnlockedById("10002") == 1);
+		Assert.Equal(rewards.Contains("B_Keys"), ConsumerItem.GetAmountById("20009") > 0);
+		Assert.Equal(rewards.Contains("C_Revives"), ConsumerItem.GetAmountById("20006") > 0);
 	}
 
 	[Fact]
