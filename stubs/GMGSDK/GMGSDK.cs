@@ -7,7 +7,6 @@ using UnityEngine;
 
 public enum PushType
 {
-	Ad,
 	Video
 }
 
