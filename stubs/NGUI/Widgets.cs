@@ -30,7 +30,7 @@ public class UIAnchor : MonoBehaviour
 /// </summary>
 public class UITable : MonoBehaviour
 {
-	public float rowHeight = 100;
+	private float rowHeight = 100;
 
 	public void Reposition()
 	{
