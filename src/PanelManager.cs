@@ -213,6 +213,7 @@ public class PanelManager : MonoBehaviour {
 		
 		storePanel.SetActive(false);
 		characterPanel.SetActive(false);
+		skillPanel.SetActive(false);
 		upgradesPanel.SetActive(false);
 		buyCoinPanel.SetActive(true);
 	}
@@ -315,7 +316,9 @@ public class PanelManager : MonoBehaviour {
 	}
 
 	public void ShowCommonTip(string tip,float t){
-		// init runs before activation because CommonTipPanel reads its text and delay in OnEnable.
+		// init runs before activation because CommonTipPanel reads its text and delay in OnEnable;
+		// a tip still shown is hidden first, so the new one's OnEnable runs.
+		CommonTip.SetActive(false);
 		CommonTip.GetComponent<CommonTipPanel>().init(tip,t);
 		CommonTip.SetActive(true);
 	}
