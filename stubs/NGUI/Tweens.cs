@@ -11,7 +11,7 @@ public abstract class UITweener : MonoBehaviour
 	}
 
 	public Method method = Method.Linear;
-	public float duration;
+	private float duration;
 
 	private float factor;
 
@@ -39,8 +39,8 @@ public abstract class UITweener : MonoBehaviour
 
 public class TweenScale : UITweener
 {
-	public Vector3 from;
-	public Vector3 to;
+	private Vector3 from;
+	private Vector3 to;
 
 	protected override void Sample(float t)
 	{
@@ -63,8 +63,8 @@ public class TweenScale : UITweener
 
 public class TweenColor : UITweener
 {
-	public Color from;
-	public Color to;
+	private Color from;
+	private Color to;
 	public Color color;
 
 	protected override void Sample(float t)

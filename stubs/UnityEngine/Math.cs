@@ -20,7 +20,7 @@ namespace UnityEngine
 		public static Vector3 right { get { return new Vector3(1, 0, 0); } }
 		public static Vector3 forward { get { return new Vector3(0, 0, 1); } }
 
-		public float magnitude
+		internal float magnitude
 		{
 			get { return (float)System.Math.Sqrt(x * x + y * y + z * z); }
 		}
