@@ -1,5 +1,4 @@
 using UnityEngine;
-using System;
 
 /// <summary>
 /// Start panel; shows an ad on open, starts the run, and sends Escape to the exit prompt.
@@ -8,8 +7,6 @@ public class BetaPanel : MonoBehaviour
 {
     public GameObject achievementObj;
     public GameObject leaderboardObj;
-
-    private static Action<bool, PushType, AdPlayResultCode, int> ax;
 
     void OnEnable()
     {

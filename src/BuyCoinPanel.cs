@@ -1,5 +1,4 @@
 using UnityEngine;
-using System;
 
 /// <summary>
 /// Crystal shop with four paid packs and a free pack for watching a video.
@@ -16,8 +15,6 @@ public class BuyCoinPanel : MonoBehaviour
     private int[] buyResults = new int[] {3000, 20000, 50000, 150000};
     private int curTapPoints;
     private AudioSource buyCrystalSound;
-
-    private static Action<bool, PushType, AdPlayResultCode, int> az;
 
     void Awake()
     {
