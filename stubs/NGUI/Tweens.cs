@@ -18,7 +18,7 @@ public abstract class UITweener : MonoBehaviour
 	void Update()
 	{
 		factor = duration > 0 ? Mathf.Clamp(factor + Time.deltaTime / duration, 0f, 1f) : 1f;
-		float t = method == Method.EaseInOut ? factor - Mathf.Sin(factor * 6.2831853f) / 6.2831853f : factor;
+		float t = method == Method.EaseInOut ? factor - Mathf.Sin(factor * System.MathF.Tau) / System.MathF.Tau : factor;
 		Sample(t);
 		if (factor >= 1)
 			enabled = false;
