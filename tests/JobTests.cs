@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// One test a job of JOBS.md, played from the example host.
+/// One test for each thing a player does, played from the example host.
 /// </summary>
 public class JobTests : GameTest
 {
